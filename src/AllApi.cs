@@ -875,7 +875,7 @@ public class AllApi : MonoBehaviour {
 			bbdetail.SetActive (false);
 			print ("inreceive");
 		} else if (isdr) {
-			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.petiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
+			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.bbpetiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
 			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Laboratory&inquiry_for=&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + alldata.bbpetiname + "%20," + alldata.bbpetiage + "%20," + alldata.bbpetidisc;
 			StartCoroutine (checkmsg (labmsg));
 			StartCoroutine (forbbrequest (labrequest));
@@ -1001,6 +1001,7 @@ public class AllApi : MonoBehaviour {
 						campname = campname.Replace ("%20", " ");
 						camplocation = camplocation.Replace ("%20", " ");
 						campname = campname1;
+						medicontact1 = campcontactno1;
 						print (campname);
 
 
