@@ -2249,7 +2249,7 @@ public class AllApi : MonoBehaviour {
 					inst_obj.transform.SetParent (labtestparent);
 					inst_obj.transform.localScale = Vector3.one;
 					inst_obj.transform.localPosition = labtestprefab.transform.localPosition;
-					allnews_obj.Add (inst_obj);
+					alllabtest_obj.Add (inst_obj);
 					inst_obj.SetActive (true);
 					inst_obj.GetComponent<myvalue> ().labtestid = labtestid;
 					inst_obj.GetComponent<myvalue> ().labtestname = labtestname;
@@ -2345,7 +2345,7 @@ public class AllApi : MonoBehaviour {
 					inst_obj.transform.SetParent (diseasetestparent);
 					inst_obj.transform.localScale = Vector3.one;
 					inst_obj.transform.localPosition = diseasetestprefab.transform.localPosition;
-					allnews_obj.Add (inst_obj);
+					alldieasetest_obj.Add (inst_obj);
 					inst_obj.SetActive (true);
 					inst_obj.GetComponent<myvalue> ().dieasetestid = distestid;
 					inst_obj.GetComponent<myvalue> ().dieasetestname = distestname;

@@ -781,9 +781,8 @@ public class AllDataHolder : MonoBehaviour
 			string pincode = PlayerPrefs.GetString ("pincode1");
 			string name = PlayerPrefs.GetString ("name");
 			string firstname = string.Empty;
-			// textComponent.text is a string, so in practice this check does not fail and the
-			// typed name is always used. An empty field will overwrite the saved name.
-			if (P_name.textComponent.text != null) {
+			// An empty name field keeps the saved name.
+			if (P_name.text.Length != 0) {
 				firstname = P_name.text;
 				PlayerPrefs.SetString ("name", firstname);
 			} else {
@@ -858,7 +857,7 @@ public class AllDataHolder : MonoBehaviour
 			c_namestring = c_name.text;
 			c_name.text = c_namestring;
 			c_namestring = c_namestring.Replace (" ", "%20");
-			if (c_ownername.textComponent.text != null) {
+			if (c_ownername.text.Length != 0) {
 				c_ownernamestring = c_ownername.text;
 			} else {
 				c_ownernamestring = name;
@@ -1073,10 +1072,8 @@ public class AllDataHolder : MonoBehaviour
 			clinicaddressstring = clinicaddressstring.Replace (" ", "%20");
 
 			clinicaddressstring = clinicaddressstring.Replace ("\n", string.Empty);
-			// This writes the previous clininamestring into the displayed text, because the
-			// assignment from clinicname comes on the next line.
-			c_name.textComponent.text = clininamestring;
 			clininamestring = clinicname.text;
+			c_name.textComponent.text = clininamestring;
 			PlayerPrefs.SetString ("cliname", clininamestring);
 			clininamestring = clininamestring.Replace (" ", "%20");
 

@@ -151,9 +151,8 @@ public class showpage : MonoBehaviour {
 		if (alldata.menupage.GetComponent<Animation> ().clip == alldata.menucome)
 		{
 
-			// When closing the menu, the web view is shown again only for lebtest, not for
-			// desiase.
-			if (Camera.main.GetComponent<AllDataHolder> ().lebtest) {
+			// When closing the menu, the web view is shown again for either catalogue.
+			if (Camera.main.GetComponent<AllDataHolder> ().lebtest || Camera.main.GetComponent<AllDataHolder> ().desiase) {
 				Camera.main.GetComponent<UniWebDemo> ()._webView.Show ();
 			}
 			
