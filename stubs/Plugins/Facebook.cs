@@ -12,9 +12,7 @@ namespace Facebook
 {
 	public enum HttpMethod
 	{
-		GET,
-		POST,
-		DELETE
+		GET
 	}
 
 	public delegate void InitDelegate ();
@@ -79,7 +77,7 @@ namespace Facebook
 
 	public static class Util
 	{
-		public static string GetPictureURL (string facebookID, int? width = null, int? height = null, string type = null)
+		public static string GetPictureURL (string facebookID, int width, int height)
 		{
 			return "/" + facebookID + "/picture?width=" + width + "&height=" + height;
 		}

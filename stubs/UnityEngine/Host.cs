@@ -13,9 +13,9 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float step = 0.05f;
-		public static float time;
-		public static bool started;
+		const float step = 0.05f;
+		internal static float time;
+		internal static bool started;
 		public static bool quit;
 
 		internal class Invocation
@@ -37,7 +37,7 @@ namespace UnityEngine
 		public static IReadOnlyList<GameObject> Objects => objects;
 
 		// True while a coroutine waits for a web reply.
-		public static bool Waiting => coroutines.Exists (coroutine => coroutine.current is WWW);
+		static bool Waiting => coroutines.Exists (coroutine => coroutine.current is WWW);
 
 		// Unloads the scene and forgets the saved prefs, as a fresh start of the player.
 		public static void Reset ()
@@ -131,7 +131,7 @@ namespace UnityEngine
 
 		// Calls a method by name, private ones too, taking the parameterless one where a name has two.
 		// An exception is logged, as Unity logs it, and the loop goes on.
-		public static void Call (MonoBehaviour target, string method)
+		internal static void Call (MonoBehaviour target, string method)
 		{
 			for (var type = target.GetType (); type != null; type = type.BaseType) {
 				var found = type.GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);

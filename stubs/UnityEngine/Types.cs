@@ -104,11 +104,6 @@ namespace UnityEngine
 		{
 			isPlaying = true;
 		}
-
-		public void Stop ()
-		{
-			isPlaying = false;
-		}
 	}
 
 	public class AnimationState
@@ -123,18 +118,14 @@ namespace UnityEngine
 		readonly List<AnimationState> states = new List<AnimationState> ();
 		AnimationClip current;
 
+		// A clip that is set joins the object's states.
 		public AnimationClip clip {
 			get { return current; }
 			set {
 				current = value;
-				AddClip (value, value.name);
+				if (!states.Any (state => state.clip == value))
+					states.Add (new AnimationState { clip = value });
 			}
-		}
-
-		public void AddClip (AnimationClip clip, string newName)
-		{
-			if (!states.Any (state => state.clip == clip))
-				states.Add (new AnimationState { clip = clip });
 		}
 
 		public void Play ()
@@ -149,8 +140,7 @@ namespace UnityEngine
 
 	public enum TextureFormat
 	{
-		RGB24,
-		RGBA32
+		RGB24
 	}
 
 	public class Texture2D : Object
