@@ -49,6 +49,20 @@ public class NavigationTests : AppTest
 	}
 
 	[Fact]
+	public void CloseHandlersCloseTheirPages ()
+	{
+		foreach (var (handler, page) in new[] { ("AllApi.labdetailclose", "labdetail"), ("AllApi.bbdetailclose", "bbdetail"), ("AllApi.campdetailclose", "campdetail"),
+			("AllApi.newsdetailclose", "newsdetailpage"), ("AllApi.msgclose", "msgdetailpage"), ("AllApi.closedrdetailpage", "drdetailpage"),
+			("AllApi.closelabyesnopage", "labyesnopage"), ("AllApi.hidebbyesnopage", "bbyesnopage"), ("AllApi.hidecampyesnopage", "campyesnopage"),
+			("AllApi.labdrpageclose", "drpageforlab"), ("AllApi.bbdrpageclose", "drpageforbb"), ("AllApi.testdetailclose", "testdetailpage"),
+			("AllDataHolder.closepage", "netclosepage") }) {
+			Obj (page).SetActive (true);
+			Do ("click " + handler);
+			Assert.False (Shown (page), handler);
+		}
+	}
+
+	[Fact]
 	public void EscapeOnCodePageGoesBackThenQuits ()
 	{
 		Register ("Asha Rao", "9876543210");
