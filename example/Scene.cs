@@ -91,7 +91,7 @@ public static class Scene
 		camera.AddComponent<AllApi> ();
 		camera.AddComponent<UniWebView> ();
 		camera.AddComponent<UniWebDemo> ();
-		Get ("c", null).AddComponent<Canvas> ();
+		Get ("c").AddComponent<Canvas> ();
 		foreach (var line in layout.Split ('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)) {
 			var parent = Get (line.Split (':') [0]);
 			foreach (var name in line.Split (':') [1].Split (' ', StringSplitOptions.RemoveEmptyEntries))
@@ -148,15 +148,17 @@ public static class Scene
 
 	static void Shape ()
 	{
-		foreach (var field in named.Values.ToList ()) {
-			var input = field.GetComponent<InputField> ();
+		// An input field: its placeholder, its text component and the label that ClearInput puts
+		// back. A button: its label.
+		foreach (var gameObject in named.Values.ToList ()) {
+			var label = labels.GetValueOrDefault (gameObject.name, gameObject.name);
+			var input = gameObject.GetComponent<InputField> ();
 			if (input != null) {
-				var label = labels.GetValueOrDefault (field.name, field.name);
-				Add<Text> (Child (field, 0)).text = label;
-				input.textComponent = Add<Text> (Child (field, 1));
-				Add<Text> (Child (field, 2)).text = label;
-			} else if (field.name.EndsWith ("btn") || field.name.EndsWith ("Btn"))
-				Add<Text> (Child (field, 0)).text = labels.GetValueOrDefault (field.name, field.name);
+				Add<Text> (Child (gameObject, 0)).text = label;
+				input.textComponent = Add<Text> (Child (gameObject, 1));
+				Add<Text> (Child (gameObject, 2)).text = label;
+			} else if (gameObject.name.EndsWith ("btn"))
+				Add<Text> (Child (gameObject, 0)).text = label;
 		}
 		var slot = 0;
 		foreach (var name in slots.Split (' '))
