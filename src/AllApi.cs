@@ -35,7 +35,7 @@ public class AllApi : MonoBehaviour {
 		if (www.isDone) {
 
 			string tempstring = www.text;
-			bool tempbool = netcheck (tempstring);
+			bool tempbool = string.IsNullOrEmpty (www.error) && netcheck (tempstring);
 			if (tempbool == false) {
 				netclosepage.SetActive (true);
 				netclosepage.transform.GetChild (2).gameObject.SetActive (true);
@@ -78,7 +78,6 @@ public class AllApi : MonoBehaviour {
 			n = formsgcount;
 			print ("n---" + n);
 			StartCoroutine (Getmsgcount (msgstring,temptype));
-			forcomaperid (temptype);
 
 			if (temptype == "Laboratory" || temptype == "Blood-Bank" || temptype == "Both") {
 				string reqstring = "http://healthportal.example/apis/get_inquiry_by_receiver?mobile=" + mobileno + "&type=" + temptype;
@@ -111,6 +110,7 @@ public class AllApi : MonoBehaviour {
 							tempcount = int.Parse (msgid);
 							print (int.Parse (msgid));
 							ischeckmsgid = true;
+							forcomaperid (temptype);
 						}
 					} else if (type1 == "Doctor") {
 						if (PlayerPrefs.HasKey ("eachdrmsgid" + msgid)) {
@@ -123,6 +123,7 @@ public class AllApi : MonoBehaviour {
 							tempcount = int.Parse (msgid);
 							print (int.Parse (msgid));
 							ischeckmsgid = true;
+							forcomaperid (temptype);
 						}
 					} 
 					else if (type1 == "Laboratory" || type1 == "Blood-Bank" || type1 == "Both") {
@@ -134,6 +135,7 @@ public class AllApi : MonoBehaviour {
 							tempcount = int.Parse (msgid);
 							print ("lab id  " + (int.Parse (msgid)));
 							ischeckmsgid = true;
+							forcomaperid (temptype);
 						}
 					}
 				}
@@ -668,6 +670,7 @@ public class AllApi : MonoBehaviour {
 
 		string labmsg = string.Empty;
 		string labrequest = string.Empty;
+		string labreceiver = labcontact1 == "0" ? labcontact2 : labcontact1;
 		print (isdr);
 		if (!isdr) {
 			print (labcontact2);
@@ -676,15 +679,15 @@ public class AllApi : MonoBehaviour {
 			} else {
 				labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + labcontact1 + "&message=Hi,%20I%20am%20" + tname + "%20I%20need%20to%20do%20some%20Labtests.%20Can%20you%20please%20contact%20me%20on%20" + mymobile + "%20Thank%20You&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
 			}
-			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Laboratory&inquiry_for=&receiverid=" + labcontact1 + "&senderid=" + mymobile + "&description=" + tname;
+			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Laboratory&inquiry_for=&receiverid=" + labreceiver + "&senderid=" + mymobile + "&description=" + tname;
 			print (labrequest);
 			StartCoroutine (checkmsg (labmsg));
 			StartCoroutine (forbbrequest (labrequest));
 			labdetail.SetActive (false);
 			labyesnopage.SetActive (false);
 		} else if (alldata.petientdisc.text.Length != 0 && alldata.petientage.text.Length != 0 && alldata.petientname.text.Length != 0) {
-			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + labcontact1 + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.petiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID_2&route=4&country=91&response=json";
-			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Laboratory&inquiry_for=&receiverid=" + labcontact1 + "&senderid=" + mymobile + "&description=" + alldata.petiname + "," + alldata.petiage + "," + alldata.petidisc;
+			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + labreceiver + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.petiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID_2&route=4&country=91&response=json";
+			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Laboratory&inquiry_for=&receiverid=" + labreceiver + "&senderid=" + mymobile + "&description=" + alldata.petiname + "," + alldata.petiage + "," + alldata.petidisc;
 			print (labrequest);
 			print (alldata.petientdisc.text);
 			print (alldata.petientage.text);
@@ -876,7 +879,7 @@ public class AllApi : MonoBehaviour {
 			print ("inreceive");
 		} else if (isdr) {
 			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.bbpetiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
-			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Laboratory&inquiry_for=&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + alldata.bbpetiname + "%20," + alldata.bbpetiage + "%20," + alldata.bbpetidisc;
+			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + alldata.bbpetiname + "%20," + alldata.bbpetiage + "%20," + alldata.bbpetidisc;
 			StartCoroutine (checkmsg (labmsg));
 			StartCoroutine (forbbrequest (labrequest));
 			bbyesnopage.SetActive (false);
@@ -1838,12 +1841,15 @@ public class AllApi : MonoBehaviour {
 		}
 	}
 
+	// A message the poll counted keeps its id under its key until it is opened; then the key stays,
+	// empty, so the message is neither counted again nor taken off the count twice.
 	public void messageByid(string msgid,string type1){
 		for (int i = 0; i < allmsgid.Count; i++) {
 			if (allmsgid [i] == msgid) {
 				print (msgid);
 				if (type1 == "User") {
-					if (PlayerPrefs.HasKey ("eachmsgid" + msgid)) {
+					if (PlayerPrefs.GetString ("eachmsgid" + msgid) == msgid) {
+						PlayerPrefs.SetString ("eachmsgid" + msgid, string.Empty);
 						print ("Playerprefs has set here");
 						formsgcount--;
 						if (formsgcount <= 0) {
@@ -1854,7 +1860,8 @@ public class AllApi : MonoBehaviour {
 
 					}
 				} else if (type1 == "Doctor") {
-					if (PlayerPrefs.HasKey ("eachdrmsgid" + msgid)) {
+					if (PlayerPrefs.GetString ("eachdrmsgid" + msgid) == msgid) {
+						PlayerPrefs.SetString ("eachdrmsgid" + msgid, string.Empty);
 						print ("Playerprefs has set here");
 						formsgcount--;
 						if (formsgcount <= 0) {
@@ -1864,7 +1871,8 @@ public class AllApi : MonoBehaviour {
 						}
 					}
 				} else if (type1 == "Laboratory" || type1 == "Blood-Bank" || type1 == "Both") {
-					if (PlayerPrefs.HasKey ("eachbbmsgid" + msgid)) {
+					if (PlayerPrefs.GetString ("eachbbmsgid" + msgid) == msgid) {
+						PlayerPrefs.SetString ("eachbbmsgid" + msgid, string.Empty);
 						print ("Playerprefs has set here");
 
 						formsgcount--;
@@ -2202,7 +2210,7 @@ public class AllApi : MonoBehaviour {
 		PlayerPrefs.SetString ("mobile", remobile);
 		PlayerPrefs.SetString ("pincode1", repincode);
 
-		typeofuser = "User";
+		typeofuser = retype;
 		PlayerPrefs.SetString ("type", typeofuser);
 
 		print (alldata.pincodestring);

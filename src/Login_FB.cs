@@ -10,8 +10,13 @@ public class Login_FB : MonoBehaviour {
 
     public static Dictionary<string, string> profile = null;
 
+    // Failed name and picture requests are sent again, at most three times each per login check.
+    int nametries;
+    int picturetries;
+
     public void fbLoginCheck()
         {
+        nametries = picturetries = 0;
 
 
         // SetInit runs once the SDK is ready; onHideUnity pauses or resumes when the SDK covers
@@ -93,7 +98,8 @@ public class Login_FB : MonoBehaviour {
         if (result.Error != null)
         {
             Debug.Log("picture cannot be loaded");
-            FB.API(Util.GetPictureURL("me", 128, 128), HttpMethod.GET, this.DealWithProfilePicture);
+            if (picturetries++ < 3)
+                FB.API(Util.GetPictureURL("me", 128, 128), HttpMethod.GET, this.DealWithProfilePicture);
         }
         else {
             Image UIFBuserprofilepicture1 = UIFBuserprofilepicture.GetComponent<Image>();
@@ -110,7 +116,8 @@ public class Login_FB : MonoBehaviour {
 
         if (result.Error != null)
         {
-            FB.API("/me?fields=id,first_name", Facebook.HttpMethod.GET, this.DealWithname);
+            if (nametries++ < 3)
+                FB.API("/me?fields=id,first_name", Facebook.HttpMethod.GET, this.DealWithname);
         }
         else
         {

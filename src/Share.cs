@@ -26,6 +26,7 @@ public class Share : MonoBehaviour {
 
         // Encode texture into PNG
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
 
         // Save image in the persistent data folder
         string destination = Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");

@@ -123,12 +123,12 @@ public class AccountTests : AppTest
 		Assert.Equal (new[] { Color.cyan, Color.cyan }, RowColours ());
 		Do ("click msg_parent/1");
 		Assert.Equal (("Free checkups this Sunday", "2026-12-06"), (Text ("msgdetailpage", 1, 2), Text ("msgdetailpage", 1, 0)));
-		Do ("wait 100");
-		Assert.Equal (("", false), (Text ("msgcounttext"), Playing));
-		Do ("wait 25");
-		Assert.Equal (("1", true), (Text ("msgcounttext"), Playing));
+		Do ("wait 60");
+		Assert.Equal (("2", true), (Text ("msgcounttext"), Playing));
 		Do ("click AllDataHolder.msgclick");
 		Assert.Equal (new[] { Color.white, Color.white }, RowColours ());
+		Do ("click msg_parent/1", "click AllApi.msgclose", "click msg_parent/1", "wait 60");
+		Assert.Equal ("1", Text ("msgcounttext"));
 	}
 
 	static Color[] RowColours ()
@@ -140,12 +140,13 @@ public class AccountTests : AppTest
 	[Fact]
 	public void LabPollPlaysTheToneForAnInquiry ()
 	{
-		SignIn ("Owner Rao", "9876500001");
+		// Karnataka has no messages for labs, so only the inquiry can play the tone.
+		SignIn ("Owner Rao", "9876500001", "560001");
 		RegisterLab ("Owner Labs", "Camp Road");
 		Do ("click AllDataHolder.logout");
-		SignIn ("Other Rao", "9876500003");
+		SignIn ("Other Rao", "9876500003", "560001");
 		RegisterLab ("Other Labs", "Fort Road");
-		Do ("click camera/showpage.labclick", "click labparent/2", "click AllApi.showyesnopage", "click AllApi.labyesclick");
+		Do ("click camera/showpage.labclick", "click labparent/1", "click AllApi.showyesnopage", "click AllApi.labyesclick");
 		SignBackIn ("9876500001");
 		Do ("wait 62");
 		Assert.True (Playing);

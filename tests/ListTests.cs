@@ -20,6 +20,11 @@ public class ListTests : AppTest
 		Assert.Equal (("Laboratory", "9800000001", "9876543210", "User"), (inquiry ["inquiryto"], inquiry ["receiverid"], inquiry ["senderid"], inquiry ["sendertype"]));
 		Assert.Equal ("Message Sent", Popup);
 		Assert.False (Shown ("labdetail") || Shown ("labyesnopage"));
+		// A lab without a first number is asked on its second, and the portal files the inquiry for it.
+		portal.data ["entries"] [0] ["phonenumber"] = "0";
+		portal.data ["entries"] [0] ["phonenumber2"] = "9800000009";
+		Do ("click labparent/0", "click AllApi.showyesnopage", "click AllApi.labyesclick");
+		Assert.Equal (("9800000009", "9800000009"), (LastSms ["to"], portal.data ["inquiries"].Last () ["receiverid"]));
 	}
 
 	[Fact]
@@ -47,6 +52,10 @@ public class ListTests : AppTest
 		Assert.Contains ("Patient Name Ravi Kumar want", LastSms ["text"]);
 		Assert.Equal (("Ravi Kumar,40,Fever", "Doctor"), (portal.data ["inquiries"].Single () ["description"], portal.data ["inquiries"].Single () ["sendertype"]));
 		Assert.False (Shown ("drpageforlab"));
+		portal.data ["entries"] [0] ["phonenumber"] = "0";
+		portal.data ["entries"] [0] ["phonenumber2"] = "9800000009";
+		Do ("click labparent/0", "click AllApi.showyesnopage", "click AllApi.yesnofordrlab", "click AllApi.labyesclick");
+		Assert.Equal (("9800000009", "9800000009"), (LastSms ["to"], portal.data ["inquiries"].Last () ["receiverid"]));
 	}
 
 	[Theory]
@@ -80,7 +89,7 @@ public class ListTests : AppTest
 		Do ("type bbpetientage 40", "type bbpetientdisc Anaemia", "click AllDataHolder.bbDrbtnclick", "click AllApi.bbyesbtnclick");
 		Assert.Equal ("9800000002", LastSms ["to"]);
 		Assert.Contains ("Patient Name Ravi want", LastSms ["text"]);
-		Assert.Equal ("Ravi ,40 ,Anaemia", portal.data ["inquiries"].Single () ["description"]);
+		Assert.Equal (("Ravi ,40 ,Anaemia", "Blood-Bank"), (portal.data ["inquiries"].Single () ["description"], portal.data ["inquiries"].Single () ["inquiryto"]));
 		Assert.False (Shown ("drpageforbb"));
 	}
 

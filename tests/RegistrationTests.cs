@@ -75,16 +75,17 @@ public class RegistrationTests : AppTest
 	}
 
 	[Fact]
-	public void UnknownNumberIsRefusedAndReotpcompareSavesAUser ()
+	public void UnknownNumberIsRefusedAndReotpcompareKeepsTheServersType ()
 	{
 		SignIn ("Asha Rao", "9876543210");
+		RegisterDoctor ("Care Clinic", "FC Road");
 		Do ("click AllDataHolder.logout", "click reotpbtn/showpage.reotp", "type reRegiinput 9000000000",
 			"click reotpbtn/showpage.forreRegistation", "click reotpbtn/showpage.forotherreg");
 		Assert.Equal ("User Not Found. Please Go back and make registration", Popup);
 		Do ("type reRegiinput 9876543210", "click reotpbtn/showpage.forreRegistation", "click reotpbtn/showpage.forotherreg");
 		Do ("type otpinput " + Code, "click AllDataHolder.Getoptno", "click AllApi.reotpcompare");
 		Assert.True (Shown ("termspage"));
-		Assert.Equal (new[] { "Asha Rao", "9876543210", "411001", "User" }, Prefs);
+		Assert.Equal (new[] { "Asha Rao", "9876543210", "411001", "Doctor" }, Prefs);
 	}
 
 	[Fact]
