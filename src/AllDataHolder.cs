@@ -313,10 +313,8 @@ public class AllDataHolder : MonoBehaviour
 	/// </summary>
 	public void Getoptno ()
 	{
-		{
-			if (otpinput.text.Length == 4) {
-				otpno = int.Parse (otpinput.text);
-			}
+		if (otpinput.text.Length == 4) {
+			otpno = int.Parse (otpinput.text);
 		}
 
 	}
@@ -324,11 +322,10 @@ public class AllDataHolder : MonoBehaviour
 	public void nameclick ()
 	{
 		if (nameinput.text.Length != 0) {
-			string Namestringg = nameinput.text;
 			// Spaces are sent as %20 because these values are placed into request URLs. Only
 			// spaces are encoded here. The same rule applies to the other Replace(" ", "%20")
 			// calls in this file.
-			namestring = Namestringg.Replace (" ", "%20");
+			namestring = nameinput.text.Replace (" ", "%20");
 			print (namestring);
 			isname = true;
 		}
@@ -483,9 +480,9 @@ public class AllDataHolder : MonoBehaviour
 
 			// The saved postal code under "pincode1" decides which news is loaded. If the key is
 			// absent, PlayerPrefs.GetString returns an empty string.
-			string pinggg = PlayerPrefs.GetString ("pincode1");
-			print (pinggg);
-			AllApi.allapi.Getnewsimage (pinggg);
+			string pincode = PlayerPrefs.GetString ("pincode1");
+			print (pincode);
+			AllApi.allapi.Getnewsimage (pincode);
 			showpage.show1.nextpage.SetActive (true);
 
 		} else {
@@ -500,10 +497,10 @@ public class AllDataHolder : MonoBehaviour
 
 	public void showagain ()
 	{
-		string pinggg = PlayerPrefs.GetString ("pincode1");
+		string pincode = PlayerPrefs.GetString ("pincode1");
 
 
-		AllApi.allapi.Getnewsimage (pinggg);
+		AllApi.allapi.Getnewsimage (pincode);
 	}
 
 	/// <summary>
@@ -543,7 +540,7 @@ public class AllDataHolder : MonoBehaviour
 	/// </summary>
 	public void firstnewsclick ()
 	{
-		string pinggg = PlayerPrefs.GetString ("pincode1");
+		string pincode = PlayerPrefs.GetString ("pincode1");
 		for (int i = 0; i < count; i++) {
 			Allpage [i].SetActive (false);
 		}
@@ -579,10 +576,10 @@ public class AllDataHolder : MonoBehaviour
 			drbtn.localPosition = pos3;
 			testinfoBtn.localPosition = pos7;
 			helpBtn.localPosition = pos6;
-			AllApi.allapi.GetallLab (pinggg);
+			AllApi.allapi.GetallLab (pincode);
 
-			AllApi.allapi.GetAllBank (pinggg);
-			AllApi.allapi.GetAllCamp (pinggg);
+			AllApi.allapi.GetAllBank (pincode);
+			AllApi.allapi.GetAllCamp (pincode);
 			labpage.GetComponent<Animation> ().clip = panelcome;
 			labpage.GetComponent<Animation> ().Play ();
 
@@ -643,11 +640,11 @@ public class AllDataHolder : MonoBehaviour
 			sendinqlistbtn.SetActive (true);
 			listofinqbtn.SetActive (false);
 
-			AllApi.allapi.GetallLab (pinggg);
+			AllApi.allapi.GetallLab (pincode);
 
-			AllApi.allapi.GetAllBank (pinggg);
+			AllApi.allapi.GetAllBank (pincode);
 
-			AllApi.allapi.GetAllCamp (pinggg);
+			AllApi.allapi.GetAllCamp (pincode);
 
 			labpage.GetComponent<Animation> ().clip = panelcome;
 			labpage.GetComponent<Animation> ().Play ();
@@ -674,11 +671,11 @@ public class AllDataHolder : MonoBehaviour
 	/// </summary>
 	public void profileclick ()
 	{
-		string mobinooo = PlayerPrefs.GetString ("mobile");
-		string pinggg = PlayerPrefs.GetString ("pincode1");
+		string mobileno = PlayerPrefs.GetString ("mobile");
+		string pincode = PlayerPrefs.GetString ("pincode1");
 		string type = PlayerPrefs.GetString ("type");
-		string namess = PlayerPrefs.GetString ("name");
-		string clinamee = PlayerPrefs.GetString ("cliname");
+		string name = PlayerPrefs.GetString ("name");
+		string cliname = PlayerPrefs.GetString ("cliname");
 		string cliadd = PlayerPrefs.GetString ("cliadd");
 		string labname = PlayerPrefs.GetString ("lbname");
 		string labadd = PlayerPrefs.GetString ("lbadd");
@@ -686,17 +683,17 @@ public class AllDataHolder : MonoBehaviour
 		string uemailadd = PlayerPrefs.GetString ("uemail");
 		string ubg = PlayerPrefs.GetString ("ubggroup");
 		string uadd = PlayerPrefs.GetString ("uadd");
-		namess = namess.Replace ("%20", " ");
-		notext.text = mobinooo;
-		pintext.text = pinggg;
-		l_no.text = mobinooo;
-		l_pincode.text = pinggg;
-		c_no.text = mobinooo;
-		c_pincode.text = pinggg;
-		P_name.text = namess;
-		l_ownername.text = namess;
-		c_ownername.text = namess;
-		c_name.text = clinamee;
+		name = name.Replace ("%20", " ");
+		notext.text = mobileno;
+		pintext.text = pincode;
+		l_no.text = mobileno;
+		l_pincode.text = pincode;
+		c_no.text = mobileno;
+		c_pincode.text = pincode;
+		P_name.text = name;
+		l_ownername.text = name;
+		c_ownername.text = name;
+		c_name.text = cliname;
 		l_name.text = labname;
 		l_address.text = labadd;
 		c_degree.text = deg;
@@ -882,8 +879,8 @@ public class AllDataHolder : MonoBehaviour
 
 	public void newsclick ()
 	{
-		string pinn = PlayerPrefs.GetString ("pincode1");
-		AllApi.allapi.Getallnews (pinn);
+		string pincode = PlayerPrefs.GetString ("pincode1");
+		AllApi.allapi.Getallnews (pincode);
 		menupage.GetComponent<Animation> ().clip = menuback;
 		menupage.GetComponent<Animation> ().Play ();
 		for (int i = 0; i < animpagecount; i++) {
@@ -946,8 +943,7 @@ public class AllDataHolder : MonoBehaviour
 	{
 		// The new postal code must be exactly 6 characters, the same rule used at registration.
 		if (changeInputfile.text.Length == 6) {
-			string chngname = changeInputfile.text;
-			AllApi.allapi.changecity (chngname);
+			AllApi.allapi.changecity (changeInputfile.text);
 
 		} else {
 			netclosepage.SetActive (true);
@@ -1001,8 +997,8 @@ public class AllDataHolder : MonoBehaviour
 		// A lab registration also requires a type to be picked from the panel. istaketype is reset
 		// later by forRegDr and makemeuserclick.
 		if ( labaddress.text.Length > 0 && labname.text.Length > 0 && istaketype) {
-			string namee = PlayerPrefs.GetString ("name");
-			string mobilenoo = PlayerPrefs.GetString ("mobile");
+			string name = PlayerPrefs.GetString ("name");
+			string mobileno = PlayerPrefs.GetString ("mobile");
 			string pin = PlayerPrefs.GetString ("pincode1");
 			labaddstring = labaddress.text;
 			PlayerPrefs.SetString ("lbadd", labaddstring);
@@ -1017,10 +1013,10 @@ public class AllDataHolder : MonoBehaviour
 			// before the request returns.
 			l_name.transform.GetChild (1).GetComponent<Text> ().text = labnamestring;
 			labnamestring = labnamestring.Replace (" ", "%20");
-			namee = namee.Replace (" ", "%20");
-			print (namee);
+			name = name.Replace (" ", "%20");
+			print (name);
 			print (typestring);
-			AllApi.allapi.registerlab (namee, mobilenoo, pin, labnamestring, labaddstring, typestring);
+			AllApi.allapi.registerlab (name, mobileno, pin, labnamestring, labaddstring, typestring);
 		
 		} else {
 			netclosepage.SetActive (true);
@@ -1166,9 +1162,9 @@ public class AllDataHolder : MonoBehaviour
 
 	public void msgclick ()
 	{
-		string pinn = PlayerPrefs.GetString ("pincode1");
+		string pincode = PlayerPrefs.GetString ("pincode1");
 		string type = PlayerPrefs.GetString ("type");
-		AllApi.allapi.showmessge (pinn, type);
+		AllApi.allapi.showmessge (pincode, type);
 		menupage.GetComponent<Animation> ().clip = menustay;
 		menupage.GetComponent<Animation> ().Play ();
 		for (int i = 0; i < animpagecount; i++) {
