@@ -94,8 +94,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkstatus (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				print ("In 2nd condition");
 				foreach (IDictionary modellinkarray in linkobject) {
 					string msgid = string.Empty + modellinkarray ["messageid"];
@@ -157,8 +157,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatus (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 
 				foreach (IDictionary modellinkarray in linkobject) {
 					string inquiryid = string.Empty + modellinkarray ["inquiryid"];
@@ -413,8 +413,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatus (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string Current_image = string.Empty + modellinkarray ["adphoto"];
 					string tempimageurl = imageurl + Current_image;
@@ -502,8 +502,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkforlab (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string labname = string.Empty + modellinkarray ["bbname"];
@@ -563,8 +563,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkforlab (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string id = string.Empty + modellinkarray ["bbid"];
 					print ("bbid    " + id);
@@ -724,8 +724,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkforlab (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string bankname = string.Empty + modellinkarray ["bbname"];
@@ -781,8 +781,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkforlab (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string id = string.Empty + modellinkarray ["bbid"];
 					if (id == bankid) {
@@ -921,8 +921,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkforlab (tempstring);
 			if(tempbool){
-				IDictionary searchcity = (IDictionary)Json.Deserialize(tempstring);
-				IList linkobject = (IList)searchcity["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize(tempstring);
+				IList linkobject = (IList)reply["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string campname = string.Empty + modellinkarray ["name"];
@@ -985,8 +985,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkforlab (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string id = string.Empty + modellinkarray ["campid"];
 					print (id);
@@ -1243,8 +1243,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkfornews (tempstring);
 			if(tempbool){
-				IDictionary searchcity = (IDictionary)Json.Deserialize(tempstring);
-				IList linkobject = (IList)searchcity["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize(tempstring);
+				IList linkobject = (IList)reply["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string newsid = string.Empty + modellinkarray ["newsid"];
 					string newstitle = string.Empty + modellinkarray ["title"];
@@ -1288,8 +1288,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkfornews (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string newsid = string.Empty + modellinkarray ["newsid"];
 					if (newsid == newsid1) {
@@ -1381,8 +1381,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatus (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string tempcityid = string.Empty + modellinkarray ["cityid"];
 					cityids.Add (tempcityid);
@@ -1593,8 +1593,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkstatus (tempstring);
 			print ("labrequest" + tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string senderno = string.Empty + modellinkarray ["senderid"];
@@ -1668,8 +1668,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkstatus (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string senderno = string.Empty + modellinkarray ["senderid"];
@@ -1725,8 +1725,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkstatus (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string inquid = string.Empty + modellinkarray ["inquiryid"];
 					if (inquid == inquiryid) {
@@ -1788,8 +1788,8 @@ public class AllApi : MonoBehaviour {
 			bool tmpbool = checkstatus (tempstirng);
 			print (tempstirng);
 			if (tmpbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstirng);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstirng);
+				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string msgid = string.Empty + modellinkarray ["messageid"];
@@ -1962,8 +1962,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkstatus (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
 						string senderno = string.Empty + modellinkarray ["receiverid"];
@@ -2019,8 +2019,8 @@ public class AllApi : MonoBehaviour {
 			bool tempbool = checkstatus (tempstring);
 			print (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string inquid = string.Empty + modellinkarray ["inquiryid"];
 					if (inquid == sendinqid) {
@@ -2078,8 +2078,8 @@ public class AllApi : MonoBehaviour {
 			print (tempstring);
 			print (tempbool);
 			if(tempbool){
-				IDictionary searchcity = (IDictionary)Json.Deserialize(tempstring);
-				IList linkobject = (IList)searchcity["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize(tempstring);
+				IList linkobject = (IList)reply["Response"];
 
 				foreach (IDictionary modellinkarray in linkobject) {
 					string pincode = string.Empty+modellinkarray["pincode"];
@@ -2160,8 +2160,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkfortype (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 
 				foreach (IDictionary modellinkarray in linkobject) {
 					string type = string.Empty + modellinkarray ["Type"];
@@ -2246,8 +2246,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatusforlabtest (tempstring);
 			if(tempbool){
-				IDictionary searchcity = (IDictionary)Json.Deserialize(tempstring);
-				IList linkobject = (IList)searchcity["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize(tempstring);
+				IList linkobject = (IList)reply["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string labtestid = string.Empty + modellinkarray ["testid"];
 					string labtestname = string.Empty + modellinkarray ["name"];
@@ -2293,8 +2293,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatusforlabtest (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string lbtestid =string.Empty + modellinkarray["testid"];
 					if(lbtestid == labtestid){
@@ -2342,8 +2342,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatusforlabtest (tempstring);
 			if(tempbool){
-				IDictionary searchcity = (IDictionary)Json.Deserialize(tempstring);
-				IList linkobject = (IList)searchcity["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize(tempstring);
+				IList linkobject = (IList)reply["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string distestid = string.Empty + modellinkarray ["diseaseid"];
 					string distestname = string.Empty + modellinkarray ["name"];
@@ -2389,8 +2389,8 @@ public class AllApi : MonoBehaviour {
 			string tempstring = www.text;
 			bool tempbool = checkstatusforlabtest (tempstring);
 			if (tempbool) {
-				IDictionary searchcity = (IDictionary)Json.Deserialize (tempstring);
-				IList linkobject = (IList)searchcity ["Response"];
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
+				IList linkobject = (IList)reply ["Response"];
 				foreach (IDictionary modellinkarray in linkobject) {
 					string distestid =string.Empty + modellinkarray["diseaseid"];
 					if(distestid == diseasetestid){
