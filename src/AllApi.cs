@@ -2411,15 +2411,15 @@ public class AllApi : MonoBehaviour {
 		}
 	}
 
-	private bool checkstatusforlabtest(string url){
-		if (url.Contains ("success")) {
+	private bool checkstatusforlabtest(string tempstring){
+		if (tempstring.Contains ("success")) {
 			return true;
 		}
 		return false;
 	}
 
-	bool checkstatus(string url){
-		if(url.Contains("success")){
+	bool checkstatus(string tempstring){
+		if(tempstring.Contains("success")){
 			return true;
 		}
 		return false;
@@ -2453,43 +2453,43 @@ public class AllApi : MonoBehaviour {
 		return false;
 	}
 
-	bool chekcforcampadd(string url){
-		if (url.Contains ("Successfully")) {
+	bool chekcforcampadd(string tempstring){
+		if (tempstring.Contains ("Successfully")) {
 			return true;
 		}
 		return false;
 	}
 
-	bool checkforreReg(string url){
-		if(url.Contains("success")){
+	bool checkforreReg(string tempstring){
+		if(tempstring.Contains("success")){
 			return true;
 		}
 		return false;
 	}
 
-	bool checforreragi(string url){
-		if(url.Contains("Success")){
+	bool checforreragi(string tempstring){
+		if(tempstring.Contains("Success")){
 			return true;
 		}
 		return false;
 	}
 
-	bool checkformakeuser(string url){
-		if (url.Contains ("Successfully")) {
+	bool checkformakeuser(string tempstring){
+		if (tempstring.Contains ("Successfully")) {
 			return true;
 		}
 		return false;
 	}
 
-	bool checkfortype(string url){
-		if (url.Contains ("success")) {
+	bool checkfortype(string tempstring){
+		if (tempstring.Contains ("success")) {
 			return true;
 		}
 		return false;
 	}
 
-	bool netcheck(string url){
-		if (url.Contains ("Host not found")) {
+	bool netcheck(string tempstring){
+		if (tempstring.Contains ("Host not found")) {
 			return false;
 		}
 		return true;
