@@ -306,11 +306,11 @@ public class AllApi : MonoBehaviour {
 	public bool isotpdone;
 	public void otpcompare(){
 		if (!isfakeno) {
-			int getemptyotpno = PlayerPrefs.GetInt ("otpno");
+			int savedotpno = PlayerPrefs.GetInt ("otpno");
 
-			if (getemptyotpno == AllDataHolder.alldata.otpno) {
-				string temptype = "http://healthportal.example/apis/update_user_status?mobile=" + AllDataHolder.alldata.mnostring;
-				StartCoroutine (otpcomparestatus (temptype));
+			if (savedotpno == AllDataHolder.alldata.otpno) {
+				string conformotp = "http://healthportal.example/apis/update_user_status?mobile=" + AllDataHolder.alldata.mnostring;
+				StartCoroutine (otpcomparestatus (conformotp));
 				print ("otp no is match");
 
 				netclosepage.SetActive (true);
@@ -322,8 +322,8 @@ public class AllApi : MonoBehaviour {
 			int tempotpno = 0;
 			if (tempotpno == AllDataHolder.alldata.otpno) {
 				print ("alldata" + AllDataHolder.alldata.otpno);
-				string temptype = "http://healthportal.example/apis/update_user_status?mobile=" + AllDataHolder.alldata.mnostring;
-				StartCoroutine (otpcomparestatus (temptype));
+				string conformotp = "http://healthportal.example/apis/update_user_status?mobile=" + AllDataHolder.alldata.mnostring;
+				StartCoroutine (otpcomparestatus (conformotp));
 				print ("otp no is match");
 
 				netclosepage.SetActive (true);
@@ -401,13 +401,13 @@ public class AllApi : MonoBehaviour {
 
 	public string newsimageurl = "http://healthportal.example/assets/upload/news/";
 	public void Getnewsimage(string pincode){
-		string otpmsgstring = "http://healthportal.example/apis/get_all_ads_by_state?pincode=" + pincode;
+		string adsurl = "http://healthportal.example/apis/get_all_ads_by_state?pincode=" + pincode;
 		messagebox.SetActive (true);
-		StartCoroutine (image2 (otpmsgstring));
+		StartCoroutine (adimage (adsurl));
 	}
 
-	IEnumerator image2(string newsimageurl){
-		WWW www = new WWW (newsimageurl);
+	IEnumerator adimage(string adsurl){
+		WWW www = new WWW (adsurl);
 		yield return www;
 		if (www.isDone) {
 			string tempstring = www.text;
@@ -550,12 +550,12 @@ public class AllApi : MonoBehaviour {
 		}
 	}
 
-	public void GetLabByid(string labid,string pincode,string tempstrin){
+	public void GetLabByid(string labid,string pincode,string tempname){
 		string labstring = "http://healthportal.example/apis/get_all_bl_by_pincode_and_type?type=Laboratory"+"&pincode="+pincode;
-		StartCoroutine (LabbytheirId (labstring, labid,tempstrin));
+		StartCoroutine (LabbytheirId (labstring, labid,tempname));
 	}
 
-	IEnumerator LabbytheirId(string laburl,string labid,string tempstrin){
+	IEnumerator LabbytheirId(string laburl,string labid,string tempname){
 		WWW www = new WWW (laburl);
 		yield return www;
 		if (www.isDone) {
@@ -854,34 +854,34 @@ public class AllApi : MonoBehaviour {
 	public void bbyesbtnclick(){
 		string tname = PlayerPrefs.GetString ("name");
 		string mymobile = PlayerPrefs.GetString ("mobile");
-		string labmsg = string.Empty;
-		string labrequest = string.Empty;
+		string bankmsg = string.Empty;
+		string bankrequest = string.Empty;
 		print (isdr);
 		if (isdonnet) {
-			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi,%20I%20am%20" + tname + "%20I%20need%20to%20do%20some%20Labtests.%20Can%20you%20please%20contact%20me%20on%20" + mymobile + "%20Thank%20You&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
-			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=Donnet&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + tname;
-			StartCoroutine (checkmsg (labmsg));
-			StartCoroutine (forbbrequest (labrequest));
+			bankmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi,%20I%20am%20" + tname + "%20I%20need%20to%20do%20some%20Labtests.%20Can%20you%20please%20contact%20me%20on%20" + mymobile + "%20Thank%20You&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
+			bankrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=Donnet&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + tname;
+			StartCoroutine (checkmsg (bankmsg));
+			StartCoroutine (forbbrequest (bankrequest));
 			isdonnet = false;
 			bbyesnopage.SetActive (false);
 			alldata.bbpenal.SetActive (false);
 			print ("indonnet");
 			bbdetail.SetActive (false);
 		} else if (isrecieve) {
-			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi,%20I%20am%20" + tname + "%20I%20need%20to%20do%20some%20Labtests.%20Can%20you%20please%20contact%20me%20on%20" + mymobile + "%20Thank%20You&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
-			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=Receive&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + tname;
-			StartCoroutine (checkmsg (labmsg));
-			StartCoroutine (forbbrequest (labrequest));
+			bankmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi,%20I%20am%20" + tname + "%20I%20need%20to%20do%20some%20Labtests.%20Can%20you%20please%20contact%20me%20on%20" + mymobile + "%20Thank%20You&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
+			bankrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=Receive&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + tname;
+			StartCoroutine (checkmsg (bankmsg));
+			StartCoroutine (forbbrequest (bankrequest));
 			isrecieve = false;
 			bbyesnopage.SetActive (false);
 			alldata.bbpenal.SetActive (false);
 			bbdetail.SetActive (false);
 			print ("inreceive");
 		} else if (isdr) {
-			labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.bbpetiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
-			labrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + alldata.bbpetiname + "%20," + alldata.bbpetiage + "%20," + alldata.bbpetidisc;
-			StartCoroutine (checkmsg (labmsg));
-			StartCoroutine (forbbrequest (labrequest));
+			bankmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + bankcontact1 + "&message=Hi%20I%20am%20" + tname + "%20Patient%20Name%20" + alldata.bbpetiname + "%20want%20to%20do%20some%20tests%20My%20contact%20no%20is%20" + mymobile + "&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
+			bankrequest = "http://www.healthportal.example/apis/submit_inquiry?inquiryto=Blood-Bank&inquiry_for=&receiverid=" + bankcontact1 + "&senderid=" + mymobile + "&description=" + alldata.bbpetiname + "%20," + alldata.bbpetiage + "%20," + alldata.bbpetidisc;
+			StartCoroutine (checkmsg (bankmsg));
+			StartCoroutine (forbbrequest (bankrequest));
 			bbyesnopage.SetActive (false);
 			alldata.bbpenal.SetActive (false);
 			bbdetail.SetActive (false);
@@ -904,8 +904,8 @@ public class AllApi : MonoBehaviour {
 	}
 
 	public void GetAllCamp(string pincode){
-		string labstring = "http://www.healthportal.example/apis/get_all_camp_by_state?pincode="+pincode;
-		StartCoroutine (allcamp(labstring));
+		string campstring = "http://www.healthportal.example/apis/get_all_camp_by_state?pincode="+pincode;
+		StartCoroutine (allcamp(campstring));
 		if (allcamp_obj.Count > 0) {
 			for (int i = 0; i < allcamp_obj.Count; i++) {
 				Destroy (allcamp_obj [i].gameObject);
@@ -973,8 +973,8 @@ public class AllApi : MonoBehaviour {
 	}
 
 	public void GetCampByid(string campid,string pincode){
-		string labstring = "http://www.healthportal.example/apis/get_all_camp_by_state?pincode="+pincode;
-		StartCoroutine (Campbytheirid (labstring, campid));
+		string campstring = "http://www.healthportal.example/apis/get_all_camp_by_state?pincode="+pincode;
+		StartCoroutine (Campbytheirid (campstring, campid));
 	}
 
 	IEnumerator Campbytheirid(string campurl,string campid){
@@ -1041,8 +1041,8 @@ public class AllApi : MonoBehaviour {
 		string tname = PlayerPrefs.GetString ("name");
 		string mymobile = PlayerPrefs.GetString ("mobile");
 
-		string labmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + medicontact1 + "&message=Hi%20I%20am%20" + tname + "%20I%20am%20interested%20to%20join%20in%20your%20" + campname + "%20as%20my%20contact%20no%20is%20" + mymobile + "%20Thank%20You%20&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
-			StartCoroutine (checkmsg (labmsg));
+		string campmsg = "http://bulk-sms.erainfosys.com/api/sendhttp.php?authkey=YOUR_SMS_AUTH_KEY&mobiles=" + medicontact1 + "&message=Hi%20I%20am%20" + tname + "%20I%20am%20interested%20to%20join%20in%20your%20" + campname + "%20as%20my%20contact%20no%20is%20" + mymobile + "%20Thank%20You%20&sender=YOUR_SENDER_ID&route=4&country=91&response=json";
+			StartCoroutine (checkmsg (campmsg));
 			campyesnopage.SetActive (false);
 			campdetail.SetActive (false);
 	}
@@ -1221,9 +1221,9 @@ public class AllApi : MonoBehaviour {
 
 	public void Getallnews(string pincode)
 	{
-		string laburl = "http://healthportal.example/apis/get_all_news_by_pincode_by_state?pincode="+pincode;
+		string newsurl = "http://healthportal.example/apis/get_all_news_by_pincode_by_state?pincode="+pincode;
 		messagebox.SetActive (true);
-		StartCoroutine (fornews (laburl));
+		StartCoroutine (fornews (newsurl));
 
 		if (allnews_obj.Count > 0) {
 			
@@ -1433,9 +1433,9 @@ public class AllApi : MonoBehaviour {
 		WWW www = new WWW (regilaburl);
 		yield return www;
 		if (www.isDone) {
-			string tempstri = www.text;
-			bool temptoggle = checkstatus (tempstri);
-			print (tempstri);
+			string tempstring = www.text;
+			bool temptoggle = checkstatus (tempstring);
+			print (tempstring);
 			if (temptoggle) {
 				print (typestring);
 				PlayerPrefs.SetString ("type",typestring);
@@ -1472,7 +1472,7 @@ public class AllApi : MonoBehaviour {
 				alldata.labname.text = templabname;
 				alldata.labaddress.text = templabadd;
 				alldata.isstartone = true;
-			} else if (tempstri.Contains ("Already Exist")) {
+			} else if (tempstring.Contains ("Already Exist")) {
 				messagebox.SetActive (false);
 				netclosepage.SetActive (true);
 				netclosepage.transform.GetChild (2).gameObject.SetActive (false);
@@ -1495,10 +1495,10 @@ public class AllApi : MonoBehaviour {
 	}
 
 	public void registerdr(string name,string mno,string pincode,string clinicname,string clinicadd,string typestring){
-		string regilab = "http://healthportal.example/apis/submit_borl?type="+typestring+"&name="+clinicname+"&mobile="+mno+"&pincode="+pincode+"&address="+clinicadd+"&ownername="+name;
-		print (regilab);
+		string regidr = "http://healthportal.example/apis/submit_borl?type="+typestring+"&name="+clinicname+"&mobile="+mno+"&pincode="+pincode+"&address="+clinicadd+"&ownername="+name;
+		print (regidr);
 		messagebox.SetActive (true);
-		StartCoroutine (RegiDr (regilab,typestring));
+		StartCoroutine (RegiDr (regidr,typestring));
 	}
 
 	IEnumerator RegiDr(string regidrurl,string typestring){
@@ -1784,11 +1784,11 @@ public class AllApi : MonoBehaviour {
 		WWW www = new WWW (msgstring);
 		yield return www;
 		if (www.isDone) {
-			string tempstirng = www.text;
-			bool tmpbool = checkstatus (tempstirng);
-			print (tempstirng);
-			if (tmpbool) {
-				IDictionary reply = (IDictionary)Json.Deserialize (tempstirng);
+			string tempstring = www.text;
+			bool tempbool = checkstatus (tempstring);
+			print (tempstring);
+			if (tempbool) {
+				IDictionary reply = (IDictionary)Json.Deserialize (tempstring);
 				IList linkobject = (IList)reply ["Response"];
 				if (linkobject.Count > 0) {
 					foreach (IDictionary modellinkarray in linkobject) {
@@ -2184,8 +2184,8 @@ public class AllApi : MonoBehaviour {
 	}
 
 	public void reotpcompare(){
-		int getemptyotpno = PlayerPrefs.GetInt("otpno");
-		if(getemptyotpno == alldata.otpno){
+		int savedotpno = PlayerPrefs.GetInt("otpno");
+		if(savedotpno == alldata.otpno){
 			string conformotp = "http://healthportal.example/apis/update_user_status?mobile=" + AllDataHolder.alldata.mnostring;
 			StartCoroutine (reactivestatue (conformotp));
 			print ("otp no is match");
@@ -2321,9 +2321,9 @@ public class AllApi : MonoBehaviour {
 
 	public void Getalldieasestest(){
 
-		string labtest = "http://healthportal.example/apis/get_all_disease";
+		string diseasetest = "http://healthportal.example/apis/get_all_disease";
 		messagebox.SetActive (true);
-		StartCoroutine (fordieasetest (labtest));
+		StartCoroutine (fordieasetest (diseasetest));
 		if (alldieasetest_obj.Count > 0) {
 
 			for (int i = 0; i < alldieasetest_obj.Count; i++) {
