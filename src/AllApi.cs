@@ -166,7 +166,7 @@ public class AllApi : MonoBehaviour {
 
 					} else {
 						PlayerPrefs.SetString ("inqid" + inquiryid, inquiryid);
-						msgtone.GetComponent<AudioSource> ().Play ();
+						msgtone.Play ();
 					}
 				}
 
@@ -181,7 +181,7 @@ public class AllApi : MonoBehaviour {
 					formsgcount += 1;
 					print (formsgcount);
 					msgcounttext.text = formsgcount.ToString ();
-					msgtone.GetComponent<AudioSource> ().Play ();
+					msgtone.Play ();
 				}
 	}
 

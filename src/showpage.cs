@@ -37,15 +37,15 @@ public class showpage : MonoBehaviour {
 		for (int i = 0; i < alldata.animpagecount; i++) {
 			// The assigned clip doubles as page state: a page whose clip is panelcome counts as
 			// shown, so it is sent back before the lab page comes in.
-			if (alldata.Allanimatedpage[i].GetComponent<Animation> ().GetComponent<Animation>().clip == alldata.panelcome) {
-				alldata.Allanimatedpage[i].GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.panelback;
+			if (alldata.Allanimatedpage[i].GetComponent<Animation> ().clip == alldata.panelcome) {
+				alldata.Allanimatedpage[i].GetComponent<Animation> ().clip = alldata.panelback;
 				alldata.Allanimatedpage[i].GetComponent<Animation>().Play ();
 			} 
 		}
 
 		// This runs after the loop, so if the lab page was already shown, its clip ends as
 		// panelcome and this later Play takes over from the panelback play.
-		alldata.labpage.GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.panelcome;
+		alldata.labpage.GetComponent<Animation> ().clip = alldata.panelcome;
 		alldata.labpage.GetComponent<Animation>().Play ();
 
 		alldata.labbtn.transform.GetChild (0).GetComponent<Text> ().material = alldata.textselect;
@@ -81,13 +81,13 @@ public class showpage : MonoBehaviour {
 		AllDataHolder.alldata.isstartone = false;
 		AllApi.allapi.GetAllBank (pin);
 		for (int i = 0; i < alldata.animpagecount; i++) {
-			if (alldata.Allanimatedpage[i].GetComponent<Animation> ().GetComponent<Animation>().clip == alldata.panelcome) {
-				alldata.Allanimatedpage[i].GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.panelback;
+			if (alldata.Allanimatedpage[i].GetComponent<Animation> ().clip == alldata.panelcome) {
+				alldata.Allanimatedpage[i].GetComponent<Animation> ().clip = alldata.panelback;
 				alldata.Allanimatedpage[i].GetComponent<Animation>().Play ();
 			} 
 		}
 
-		alldata.bankpage.GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.panelcome;
+		alldata.bankpage.GetComponent<Animation> ().clip = alldata.panelcome;
 		alldata.bankpage.GetComponent<Animation> ().Play ();
 
 		alldata.bankbtn.transform.GetChild (0).GetComponent<Text> ().material = alldata.textselect;
@@ -121,13 +121,13 @@ public class showpage : MonoBehaviour {
 		AllApi.allapi.GetAllCamp (pin);
 
 		for (int i = 0; i < alldata.animpagecount; i++) {
-			if (alldata.Allanimatedpage[i].GetComponent<Animation> ().GetComponent<Animation>().clip == alldata.panelcome) {
-				alldata.Allanimatedpage[i].GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.panelback;
+			if (alldata.Allanimatedpage[i].GetComponent<Animation> ().clip == alldata.panelcome) {
+				alldata.Allanimatedpage[i].GetComponent<Animation> ().clip = alldata.panelback;
 				alldata.Allanimatedpage[i].GetComponent<Animation>().Play ();
 			} 
 		}
 
-		alldata.medicamppage.GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.panelcome;
+		alldata.medicamppage.GetComponent<Animation> ().clip = alldata.panelcome;
 		alldata.medicamppage.GetComponent<Animation> ().Play ();
 
 		alldata.medicampbtn.transform.GetChild (0).GetComponent<Text> ().material = alldata.textselect;
@@ -156,7 +156,7 @@ public class showpage : MonoBehaviour {
 				Camera.main.GetComponent<UniWebDemo> ()._webView.Show ();
 			}
 			
-			alldata.menupage.GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.menuback;
+			alldata.menupage.GetComponent<Animation> ().clip = alldata.menuback;
 			alldata.menupage.GetComponent<Animation> ().Play ();
 
 
@@ -173,7 +173,7 @@ public class showpage : MonoBehaviour {
 
 			}
 
-			alldata.menupage.GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.menucome;
+			alldata.menupage.GetComponent<Animation> ().clip = alldata.menucome;
 			alldata.menupage.GetComponent<Animation> ().Play ();
 
 
@@ -183,7 +183,7 @@ public class showpage : MonoBehaviour {
 		} else if (alldata.menupage.GetComponent<Animation> ().clip == alldata.menustay )
 		{
 
-			alldata.menupage.GetComponent<Animation> ().GetComponent<Animation> ().clip = alldata.menucome;
+			alldata.menupage.GetComponent<Animation> ().clip = alldata.menucome;
 			alldata.menupage.GetComponent<Animation> ().Play ();
 			Debug.Log ("menucome");
 
