@@ -1467,10 +1467,8 @@ public class AllApi : MonoBehaviour {
 				isdr = false;
 				alldata.regilabpage.GetComponent<Animation> ().clip = alldata.panelback;
 				alldata.regilabpage.GetComponent<Animation> ().Play ();
-				string templabname = PlayerPrefs.GetString("lbname");
-				string templabadd = PlayerPrefs.GetString("lbadd");
-				alldata.labname.text = templabname;
-				alldata.labaddress.text = templabadd;
+				alldata.labname.text = PlayerPrefs.GetString("lbname");
+				alldata.labaddress.text = PlayerPrefs.GetString("lbadd");
 				alldata.isstartone = true;
 			} else if (tempstring.Contains ("Already Exist")) {
 				messagebox.SetActive (false);
@@ -1542,10 +1540,8 @@ public class AllApi : MonoBehaviour {
 				alldata.testinfoBtn.localPosition = alldata.pos7;
 				isdr = true;
 
-				string tempclinicname = PlayerPrefs.GetString("cliname");
-				string tempclinicadd = PlayerPrefs.GetString("cliadd");
-				alldata.clinicname.text = tempclinicname;
-				alldata.clinicaddress.text = tempclinicadd;
+				alldata.clinicname.text = PlayerPrefs.GetString("cliname");
+				alldata.clinicaddress.text = PlayerPrefs.GetString("cliadd");
 			} else {
 				messagebox.SetActive (false);
 				if (tempstring.Contains ("Already Exist")) {

@@ -609,11 +609,9 @@ public class AllDataHolder : MonoBehaviour
 			listofinqbtn.SetActive (true);
 			string mobileno = PlayerPrefs.GetString ("mobile");
 
-			string type1 = "User";
-			AllApi.allapi.labrequest (mobileno, type1);
+			AllApi.allapi.labrequest (mobileno, "User");
 
-			string type2 = "Doctor";
-			AllApi.allapi.drRequest (mobileno, type2);
+			AllApi.allapi.drRequest (mobileno, "Doctor");
 
 		} else if (type == "Doctor") {
 			makeuserbtn.SetActive (true);
@@ -1112,8 +1110,7 @@ public class AllDataHolder : MonoBehaviour
 	{
 		string mobileno = PlayerPrefs.GetString ("mobile");
 
-		string type = "User";
-		AllApi.allapi.labrequest (mobileno, type);
+		AllApi.allapi.labrequest (mobileno, "User");
 		menupage.GetComponent<Animation> ().clip = menustay;
 		menupage.GetComponent<Animation> ().Play ();
 		for (int i = 0; i < animpagecount; i++) {
@@ -1138,8 +1135,7 @@ public class AllDataHolder : MonoBehaviour
 	{
 		string mobileno = PlayerPrefs.GetString ("mobile");
 
-		string type = "Doctor";
-		AllApi.allapi.drRequest (mobileno, type);
+		AllApi.allapi.drRequest (mobileno, "Doctor");
 		menupage.GetComponent<Animation> ().clip = menustay;
 		menupage.GetComponent<Animation> ().Play ();
 		for (int i = 0; i < animpagecount; i++) {

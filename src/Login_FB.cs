@@ -102,9 +102,8 @@ public class Login_FB : MonoBehaviour {
                 FB.API(Util.GetPictureURL("me", 128, 128), HttpMethod.GET, this.DealWithProfilePicture);
         }
         else {
-            Image UIFBuserprofilepicture1 = UIFBuserprofilepicture.GetComponent<Image>();
             // The rect expects a 128x128 texture, matching the requested picture size.
-            UIFBuserprofilepicture1.sprite = Sprite.Create(result.Texture, new Rect(0, 0, 128, 128), new Vector2(0.0f, 0.0f));
+            UIFBuserprofilepicture.GetComponent<Image>().sprite = Sprite.Create(result.Texture, new Rect(0, 0, 128, 128), new Vector2(0.0f, 0.0f));
             }
       }
 
@@ -123,9 +122,8 @@ public class Login_FB : MonoBehaviour {
         {
 
             profile = Util.DeserializeJSONProfile(result.Text);
-            Text UIFBusername1 = UIFBusername.GetComponent<Text>();
             // Expects first_name in the reply; the id is fetched but not shown.
-            UIFBusername1.text ="Hello , \n"+ profile["first_name"];
+            UIFBusername.GetComponent<Text>().text ="Hello , \n"+ profile["first_name"];
             
 
             

@@ -5,9 +5,6 @@ using System.IO;
 
 public class Share : MonoBehaviour {
 
-    public Share()
-        {
-        }
     public void Share_Click()
     {
 
